@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace Pos_takip_4
 {
-    class SqliteSelect
+    public class SqliteSelect
     {
         /// <summary>
         /// Column names cannot be bound as SQL parameters, so any name spliced into a query must

@@ -1,0 +1,12 @@
+CREATE TABLE durum (Kimlik INTEGER PRIMARY KEY, tarih TEXT, aciklama TEXT, banka TEXT, vade TEXT, vtarih TEXT, gelen NUMERIC, gider NUMERIC, kod TEXT, kart TEXT, tur TEXT);
+CREATE TABLE Bilgiler (Tarih TEXT, Marka TEXT, IsletimSistemi TEXT, Islemci TEXT, UrunKod TEXT, Il TEXT, Ilce TEXT, Firma TEXT, Unvan TEXT, Gsm TEXT, Mail TEXT, Lisans TEXT, Ucret TEXT);
+CREATE TABLE bankaoran (hesapp TEXT, a1 TEXT, a2 TEXT, a3 TEXT, a4 TEXT, a5 TEXT, a6 TEXT, a7 TEXT, a8 TEXT, a9 TEXT, a10 TEXT, a11 TEXT, a12 TEXT, a13 TEXT, a14 TEXT, a15 TEXT, a16 TEXT);
+CREATE TABLE hesaplar (hesap TEXT);
+CREATE TABLE sifre (sifre TEXT, kaydirma TEXT);
+CREATE TABLE yedekyeri (yer TEXT);
+CREATE TABLE Guncelleme (Surum TEXT);
+CREATE TABLE ilkgiris (durum TEXT, yardim TEXT);
+INSERT INTO sifre VALUES ('', '');
+INSERT INTO yedekyeri VALUES ('');
+INSERT INTO Guncelleme VALUES ('');
+INSERT INTO ilkgiris VALUES ('no', 'no');

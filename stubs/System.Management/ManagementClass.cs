@@ -1,0 +1,56 @@
+// Stands in for WMI (System.Management) on machines without it. It answers the one class that
+// bilgisayarkod asks for, Win32_NetworkAdapterConfiguration, from this machine's own adapters.
+using System.Linq;
+using System.Net.NetworkInformation;
+
+namespace System.Management
+{
+    public class ManagementClass
+    {
+        public ManagementClass(string path)
+        {
+            if (path != "Win32_NetworkAdapterConfiguration")
+            {
+                throw new NotSupportedException(path);
+            }
+        }
+
+        /// <summary>
+        /// One object per adapter, loopback left out as WMI has no configuration row for it.
+        /// </summary>
+        public ManagementObject[] GetInstances()
+        {
+            return NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(n => new ManagementObject(n))
+                .ToArray();
+        }
+    }
+
+    public class ManagementObject
+    {
+        private readonly bool ipEnabled;
+        private readonly string macAddress;
+
+        internal ManagementObject(NetworkInterface adapter)
+        {
+            ipEnabled = adapter.OperationalStatus == OperationalStatus.Up
+                && adapter.GetIPProperties().UnicastAddresses.Count > 0;
+            // WMI's form: six upper-case hex pairs joined by colons.
+            macAddress = string.Join(":", adapter.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
+        }
+
+        public object this[string propertyName]
+        {
+            get
+            {
+                switch (propertyName)
+                {
+                    case "IPEnabled": return ipEnabled;
+                    case "MacAddress": return macAddress;
+                    default: throw new NotSupportedException(propertyName);
+                }
+            }
+        }
+    }
+}
