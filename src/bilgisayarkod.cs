@@ -7,15 +7,20 @@ namespace Pos_takip_4
     {
         public static string MAC()
         {
-            ManagementClass mc  = new ManagementClass("Win32_NetworkAdapterConfiguration");
-            
-            foreach (ManagementObject o in mc.GetInstances())
+            using (ManagementClass mc  = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
-                // The cast assumes IPEnabled is never null; adapters are visited in WMI
-                // enumeration order, so "first" depends on that order.
-                if((bool)o["IPEnabled"]==true )
+                foreach (ManagementObject o in moc)
                 {
-                    return o["MacAddress"].ToString();
+                    using (o)
+                    {
+                        // The cast assumes IPEnabled is never null; adapters are visited in WMI
+                        // enumeration order, so "first" depends on that order.
+                        if((bool)o["IPEnabled"]==true )
+                        {
+                            return o["MacAddress"].ToString();
+                        }
+                    }
                 }
             }
             // An empty string means no adapter has IP enabled.

@@ -1,11 +1,13 @@
 // Stands in for WMI (System.Management) on machines without it. It answers the one class that
 // bilgisayarkod asks for, Win32_NetworkAdapterConfiguration, from this machine's own adapters.
+// It holds nothing native, so its Dispose methods have nothing to release.
+using System.Collections;
 using System.Linq;
 using System.Net.NetworkInformation;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         public ManagementClass(string path)
         {
@@ -18,16 +20,39 @@ namespace System.Management
         /// <summary>
         /// One object per adapter, loopback left out as WMI has no configuration row for it.
         /// </summary>
-        public ManagementObject[] GetInstances()
+        public ManagementObjectCollection GetInstances()
         {
-            return NetworkInterface.GetAllNetworkInterfaces()
+            return new ManagementObjectCollection(NetworkInterface.GetAllNetworkInterfaces()
                 .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 .Select(n => new ManagementObject(n))
-                .ToArray();
+                .ToArray());
+        }
+
+        public void Dispose()
+        {
         }
     }
 
-    public class ManagementObject
+    public class ManagementObjectCollection : IEnumerable, IDisposable
+    {
+        private readonly ManagementObject[] objects;
+
+        internal ManagementObjectCollection(ManagementObject[] objects)
+        {
+            this.objects = objects;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObject : IDisposable
     {
         private readonly bool ipEnabled;
         private readonly string macAddress;
@@ -51,6 +76,10 @@ namespace System.Management
                     default: throw new NotSupportedException(propertyName);
                 }
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }
