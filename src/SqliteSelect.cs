@@ -75,10 +75,10 @@ namespace Pos_takip_4
             {
                 SQLiteCommand com = new SQLiteCommand("Select Firma From Bilgiler", baglan);
                 baglan.Open();
-                object yazıadla = com.ExecuteScalar();
-                if (yazıadla != null)
+                object sonuc = com.ExecuteScalar();
+                if (sonuc != null)
                 {
-                    return yazıadla.ToString();
+                    return sonuc.ToString();
                 }
                 else
                 { return ""; }
@@ -167,8 +167,8 @@ namespace Pos_takip_4
             {
                 SQLiteCommand com = new SQLiteCommand("SELECT Surum from Guncelleme", baglan);
                 baglan.Open();
-                object yazıadla = com.ExecuteScalar();
-                return yazıadla.ToString();
+                object sonuc = com.ExecuteScalar();
+                return sonuc.ToString();
             }
 
         }
@@ -346,8 +346,8 @@ namespace Pos_takip_4
             {
                 SQLiteCommand com = new SQLiteCommand("select MAX(Kimlik) from durum", baglan);
                 baglan.Open();
-                object yazıadla = com.ExecuteScalar();
-                return yazıadla.ToString();
+                object sonuc = com.ExecuteScalar();
+                return sonuc.ToString();
             }
         }
         /// <summary>
