@@ -341,7 +341,6 @@ namespace Pos_takip_4
         /// </summary>
         public static string Kimlik()
         {
-            DataTable dt = new DataTable();
             using (SQLiteConnection baglan = SqliteConnections.getmusteriler())
             {
                 SQLiteCommand com = new SQLiteCommand("select MAX(Kimlik) from durum", baglan);
