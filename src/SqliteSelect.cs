@@ -99,8 +99,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                int syi = dt.Rows.Count;
-                return syi.ToString();
+                return dt.Rows.Count.ToString();
             }
         }
         /// <summary>
@@ -153,8 +152,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                string Yedekyeri = dt.Rows[0][0].ToString();
-                return Yedekyeri;
+                return dt.Rows[0][0].ToString();
             }
         }
         /// <summary>
@@ -206,8 +204,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                string kaydirma = dt.Rows[0][0].ToString();
-                return kaydirma;
+                return dt.Rows[0][0].ToString();
             }
         }
         /// <summary>
@@ -225,8 +222,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                string Sifre = dt.Rows[0][0].ToString();
-                return Sifre;
+                return dt.Rows[0][0].ToString();
             }
 
         }
@@ -331,8 +327,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                string yardim = dt.Rows[0][0].ToString();
-                return yardim;
+                return dt.Rows[0][0].ToString();
             }
         }
         /// <summary>
@@ -363,8 +358,7 @@ namespace Pos_takip_4
                 DataSet dsn = new DataSet();
                 da.Fill(dsn);
                 dt = dsn.Tables[0];
-                string yardim = dt.Rows[0][0].ToString();
-                return yardim;
+                return dt.Rows[0][0].ToString();
             }
         }
     }
