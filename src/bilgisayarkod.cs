@@ -16,7 +16,7 @@ namespace Pos_takip_4
                     {
                         // The cast assumes IPEnabled is never null; adapters are visited in WMI
                         // enumeration order, so "first" depends on that order.
-                        if((bool)o["IPEnabled"]==true )
+                        if((bool)o["IPEnabled"])
                         {
                             return o["MacAddress"].ToString();
                         }
